@@ -1,6 +1,6 @@
 // Stand-in for the ElTabelle grid control, which no package registry serves.
 // A small working sheet on the WinForms DataGridView (one row per multi-row), with only the members SK0501 calls:
-// decimal columns read 0 when empty, and LeaveCell is raised, and can be cancelled, each time the current cell is left.
+// decimal columns read 0 when empty; LeaveCell, raised from CellValidating when the current cell is left, can cancel the move.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
