@@ -139,7 +139,7 @@ namespace GrapeCity.Win.ElTabelle
         protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
         {
             base.OnCellValidating(e);
-            if (mblnSkip || e.Cancel || e.RowIndex < 0)
+            if (mblnSkip)
                 return;
 
             object objValue = e.FormattedValue;
