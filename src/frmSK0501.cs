@@ -138,7 +138,7 @@ namespace SK0501
             // デフォルト値の設定 SYOHN
             modSK0501.gobjSYOHN.mudtSYOHN = new clsSYOHN.mclsSYOHN.Data[1];
             modSK0501.gobjSYOHN.mudtSYOHN[0].mintKAISYA = modSK0501.gintIni会社;
-            modSK0501.gobjSYOHN.mudtSYOHN[0].mintTENPO = modMyTool.fncCheck_CInt(((TextBox)(txtTenpo)).Text);
+            modSK0501.gobjSYOHN.mudtSYOHN[0].mintTENPO = modMyTool.fncCheck_CInt(txtTenpo.Text);
             modSK0501.gobjSYOHN.mudtSYOHN[0].mlngCD = Conversions.ToLong(mrsMEISAI.ActiveCell.Text);
 
             if (!modSK0501.gobjSYOHN.fnc商品_get())
@@ -234,7 +234,7 @@ namespace SK0501
             modSK0501.gudtMeisai[intIndex].intLine = intMRow + 1; // 行番号
             modSK0501.gudtMeisai[intIndex].intMKUBN = udtSYOHN.mintSETKUB; // 変動区分
             modSK0501.gudtMeisai[intIndex].intBGYO = 0;           // 分類行
-            modSK0501.gudtMeisai[intIndex].lngTANTO = Conversions.ToLong(((TextBox)(txtTanto)).Text); // 担当者
+            modSK0501.gudtMeisai[intIndex].lngTANTO = Conversions.ToLong(txtTanto.Text); // 担当者
             modSK0501.gudtMeisai[intIndex].intSIIRE = udtSYOHN.mintSIIRE; // 仕入先
             modSK0501.gudtMeisai[intIndex].intMAKER = udtSYOHN.mintMAKER; // 分類メーカー
             modSK0501.gudtMeisai[intIndex].intBUMON = udtSYOHN.mintBUMON; // 分類部門
@@ -275,7 +275,7 @@ namespace SK0501
             modSK0501.gudtMeisai[intIndex].decSKEIANBN = 0m;
             modSK0501.gudtMeisai[intIndex].decMIXANBN = 0m;
             modSK0501.gudtMeisai[intIndex].decTAXANBN = 0m;
-            modSK0501.gudtMeisai[intIndex].intKYKSO = Conversions.ToDecimal(modMyTool.fncCheck_CInt(((TextBox)(txt客層)).Text));       // 客層
+            modSK0501.gudtMeisai[intIndex].intKYKSO = modMyTool.fncCheck_CInt(txt客層.Text);       // 客層
             modSK0501.gudtMeisai[intIndex].strHINBAN = udtSYOHN.mstrHINBAN; // 品番コード
             modSK0501.gudtMeisai[intIndex].intCOLONO = udtSYOHN.mintCOLONO; // カラーNo
             modSK0501.gudtMeisai[intIndex].intSIZENO = udtSYOHN.mintSIZENO;     // サイズNo
