@@ -9,7 +9,7 @@ namespace SK0501
     {
         private bool fncCheckSet_MrsValue(object sender, bool bln矢印key)
         {
-            decimal Old_K;
+            decimal decKOSU;
             decimal decURKIN_NEW;
             decimal decURKIN_x;
             int intMR;
@@ -78,15 +78,15 @@ namespace SK0501
 
                 case "KOSU":
                     // 数量
-                    Old_K = Conversions.ToDecimal(mrsMEISAI.ActiveCell.Text);
+                    decKOSU = Conversions.ToDecimal(mrsMEISAI.ActiveCell.Text);
 
                     // 数量が０で、最終行
-                    if (decimal.Compare(Old_K, 0) == 0)
+                    if (decimal.Compare(decKOSU, 0) == 0)
                     {
                         if (intMR < mrsMEISAI.MaxMRows - 1)
                             return false;
                     }
-                    subSet_CellKOSU(intMR, Old_K);
+                    subSet_CellKOSU(intMR, decKOSU);
 
                     break;
 
