@@ -336,7 +336,6 @@ namespace SK0501
             decimal decURKIN, decURKINS;
 
             intIndex = intMRow + 1;
-            fncCell_URKINRet = false;
 
             switch (modSK0501.gudtMeisai[intIndex].intTAXKUBN)
             {
