@@ -46,14 +46,9 @@ namespace SK0501.Tests
             Grid.CurrentCell = Grid[key, row];
             Grid.BeginEdit(true);
             Grid.EditingControl.Text = text;
-            return Leave(key離);
-        }
-
-        public bool Leave(Keys key)
-        {
             DataGridViewCell cell = Grid.CurrentCell;
             typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Grid, new object[] { new KeyEventArgs(key) });
+                .Invoke(Grid, new object[] { new KeyEventArgs(key離) });
             Application.DoEvents();
             return Grid.CurrentCell != cell;
         }
